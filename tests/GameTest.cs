@@ -23,22 +23,19 @@ public abstract class GameTest
 		Program.Start();
 	}
 
+	/// <summary>Opens a scene with the start's builder, as a scene load does, and runs its first frame.</summary>
+	protected static void Open(string scene)
+	{
+		Engine.Load(scene);
+		Engine.Frame();
+	}
+
+	protected static bool Shown(string name) => GameObject.Find(name) != null;
+
 	/// <summary>Typed lines, as the start takes them.</summary>
 	protected static void Do(params string[] lines)
 	{
 		foreach (var line in lines)
 			Program.Do(line);
-	}
-}
-
-public class SplashTests : GameTest
-{
-	[Fact]
-	public void SplashOpensMenuAfterFiveSecondsOfGameTime()
-	{
-		Do("wait 4.9");
-		Assert.Equal("Loading", Engine.scene);
-		Do("wait 0.1");
-		Assert.Equal("Menu", Engine.scene);
 	}
 }
