@@ -150,9 +150,8 @@ public class CarSelection: MonoBehaviour {
         print(Total);
         TotalCoins.text = Total.ToString();
         
-        // GetKey is true on every frame the key is held, so this block can run on more than one
-        // frame before the scene change takes effect.
-        if (Input.GetKey(KeyCode.Escape))
+        // GetKeyDown is true only on the frame the key goes down, so one press runs this block once.
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
             Application.LoadLevel("Menu");

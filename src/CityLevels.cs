@@ -127,7 +127,7 @@ public class CityLevels : MonoBehaviour {
          // at least once before they are pressed.
          ausioSource = GameObject.Find("Click");
 
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
             Application.LoadLevel("Menu");
@@ -344,7 +344,19 @@ public class CityLevels : MonoBehaviour {
     {
         ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
         Buttons.SetActive(true);
+        Buttons1.SetActive(true);
+        Buttons2.SetActive(true);
         infoPanel.SetActive(false);
+        msg1.SetActive(false);
+        msg2.SetActive(false);
+        msg3.SetActive(false);
+        msg4.SetActive(false);
+        msg5.SetActive(false);
+        msg6.SetActive(false);
+        msg7.SetActive(false);
+        msg8.SetActive(false);
+        msg9.SetActive(false);
+        msg10.SetActive(false);
         AdsManager.Instance.BackPress1();
 
 

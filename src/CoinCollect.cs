@@ -14,6 +14,7 @@ public class CoinCollect : MonoBehaviour {
     private static int totalRewardCoins;
     public Text LevelScore;
     private int prefabScorer;
+    private bool collected;
 
 	// Use this for initialization
 	void Start () {
@@ -30,8 +31,9 @@ public class CoinCollect : MonoBehaviour {
     /// </summary>
     public void OnTriggerEnter(Collider col)
     {
-        if (col.transform.root.gameObject.tag == "Player")
+        if (!collected && col.transform.root.gameObject.tag == "Player")
         {
+            collected = true;
             totalRewardCoins = 5 + totalRewardCoins;
             LevelScore.text = string.Empty + totalRewardCoins.ToString();
             coinSound.SetActive(true);

@@ -20,6 +20,8 @@ public class GameplayTests : GameTest
 
 		Do("touch coin1 playerBody");
 		var total = int.Parse(Score());
+		Do("touch coin1 playerBody");
+		Assert.Equal(total.ToString(), Score());
 		Assert.True(Shown("coinSound"));
 		Do("wait 0.2");
 		Assert.DoesNotContain(Engine.objects, o => o.name == "coin1");

@@ -22,9 +22,11 @@ public class LevelTests : GameTest
 		Assert.Equal(new[] { "msg" + level }, Enumerable.Range(1, 10).Select(n => "msg" + n).Where(Shown));
 		Assert.False(Shown("Buttons") || Shown("Buttons1") || Shown("Buttons2"));
 		Do("tap backToPanel");
-		Assert.True(Shown("Buttons"));
+		Assert.True(Shown("Buttons") && Shown("Buttons1") && Shown("Buttons2"));
 		Assert.False(Shown("infoPanel"));
 		Assert.Contains("ad: BackPress1", output.ToString());
+		Do("tap level" + (level % 10 + 1));
+		Assert.Equal(new[] { "msg" + (level % 10 + 1) }, Enumerable.Range(1, 10).Select(n => "msg" + n).Where(Shown));
 	}
 
 	[Fact]
