@@ -6,6 +6,7 @@ using Xunit;
 public class LevelTests : GameTest
 {
 	static readonly string[] Locks = Enumerable.Range(2, 9).Select(n => "l" + n).ToArray();
+	static readonly string[] Messages = Enumerable.Range(1, 10).Select(n => "msg" + n).ToArray();
 
 	public static IEnumerable<object[]> Upto(int last) => Enumerable.Range(1, last).Select(n => new object[] { n });
 
@@ -19,14 +20,14 @@ public class LevelTests : GameTest
 		Do("tap level" + level);
 		Assert.Equal(level, CityLevels.levelNo);
 		Assert.True(Shown("infoPanel"));
-		Assert.Equal(new[] { "msg" + level }, Enumerable.Range(1, 10).Select(n => "msg" + n).Where(Shown));
+		Assert.Equal(new[] { "msg" + level }, Messages.Where(Shown));
 		Assert.False(Shown("Buttons") || Shown("Buttons1") || Shown("Buttons2"));
 		Do("tap backToPanel");
 		Assert.True(Shown("Buttons") && Shown("Buttons1") && Shown("Buttons2"));
 		Assert.False(Shown("infoPanel"));
 		Assert.Contains("ad: BackPress1", output.ToString());
 		Do("tap level" + (level % 10 + 1));
-		Assert.Equal(new[] { "msg" + (level % 10 + 1) }, Enumerable.Range(1, 10).Select(n => "msg" + n).Where(Shown));
+		Assert.Equal(new[] { "msg" + (level % 10 + 1) }, Messages.Where(Shown));
 	}
 
 	[Fact]
