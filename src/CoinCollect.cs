@@ -35,7 +35,7 @@ public class CoinCollect : MonoBehaviour {
         {
             collected = true;
             totalRewardCoins = 5 + totalRewardCoins;
-            LevelScore.text = string.Empty + totalRewardCoins.ToString();
+            LevelScore.text = totalRewardCoins.ToString();
             coinSound.SetActive(true);
             StartCoroutine("des");
             
